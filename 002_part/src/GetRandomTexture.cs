@@ -1,0 +1,26 @@
+using UnityEngine;
+
+[System.Serializable]
+public class GetRandomTexture : MonoBehaviour
+{
+	public Texture[] textures;
+
+	public float rndNr;
+	
+	public virtual void Awake()
+	{
+		// Ceil then minus one turns the value into an index. For example, 0.6 with 5 textures
+		// gives 3, then 2.
+		rndNr = Mathf.Ceil(Random.value * ((System.Array)textures).Length);
+		rndNr -= 1;
+		((Component)this).renderer.material.mainTexture = this.textures[(int)rndNr];
+	}
+	
+	public virtual void Update()
+	{
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

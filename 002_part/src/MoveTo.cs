@@ -1,0 +1,61 @@
+using System;
+
+/// <summary>
+/// Moves the platform's height toward the up or down position; x and z are never changed.
+/// </summary>
+[Serializable]
+public class MoveTo : UnityEngine.MonoBehaviour
+{
+	[UnityEngine.SerializeField] public UnityEngine.Vector3 up;
+	[UnityEngine.SerializeField] public UnityEngine.Vector3 down;
+	[UnityEngine.SerializeField] public UnityEngine.Vector3 stay;
+	private float DampX;
+	private float DampY;
+	private float DampZ;
+	private UnityEngine.Vector3 target;
+	
+	public MoveTo()
+	{
+		DampX = 0.4f;
+		DampY = 0.4f;
+		DampZ = 0.4f;
+	}
+	
+	public virtual void Start()
+	{
+		// The platform starts aimed at the stay position.
+		this.target = this.stay;
+	}
+	
+	public virtual void Update()
+	{
+		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(this.target, null))
+		{
+		}
+	}
+	
+	public virtual void Down()
+	{
+		this.target = this.down;
+		// Each call advances a single frame's SmoothDamp step, capped at 0.5 units per second, so
+		// the platform keeps moving only while this is called every frame.
+		float num = UnityEngine.Mathf.SmoothDamp(((UnityEngine.Component) this).transform.position.y, this.target.y, ref this.target.y, this.DampY, 0.5f);
+		UnityEngine.Vector3 position = ((UnityEngine.Component) this).transform.position;
+		float num2;
+		position.y = num2 = num;
+		UnityEngine.Vector3 vector2;
+		((UnityEngine.Component) this).transform.position = vector2 = position;
+	}
+	
+	public virtual void Up()
+	{
+		UnityEngine.Debug.Log("UP");
+		this.target = this.up;
+		float num = UnityEngine.Mathf.SmoothDamp(((UnityEngine.Component) this).transform.position.y, this.target.y, ref this.target.y, this.DampY, 0.5f);
+		UnityEngine.Vector3 position = ((UnityEngine.Component) this).transform.position;
+		float num2;
+		position.y = num2 = num;
+		UnityEngine.Vector3 vector2;
+		((UnityEngine.Component) this).transform.position = vector2 = position;
+	}
+}

@@ -1,0 +1,32 @@
+using System;
+using UnityEngine;
+using UnityScript;
+using UnityScript.Lang;
+
+[Serializable]
+public class enableEffect : UnityEngine.MonoBehaviour
+{
+    /// <summary>
+    /// Adds the typewriter effect when the object first starts.
+    /// </summary>
+    public virtual void Start()
+    {
+        gameObject.AddComponent<TypewriterEffect>();
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    /// <summary>
+    /// Adds the effect only when it is absent, so re-enabling the object does not stack duplicates.
+    /// </summary>
+    public virtual void OnEnable()
+    {
+        UnityEngine.Component aaffect = gameObject.GetComponent<TypewriterEffect>();
+        if (aaffect == null)
+        {
+            gameObject.AddComponent<TypewriterEffect>();
+        }
+    }
+}
