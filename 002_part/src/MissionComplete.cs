@@ -101,7 +101,7 @@ public class MissionComplete : MonoBehaviour {
 			yield return new WaitForSeconds(2);
 			Camera.main.SendMessage("fadeOut");
 			yield return new WaitForSeconds(2);
-			Application.LoadLevel(LoadLevel);
+			Application.LoadLevel(Application.loadedLevel);
 	}
 	
 	
