@@ -17,7 +17,6 @@ namespace UnityEngine
         public static Vector3 operator *(Vector3 a, float d) => From(a.N() * d);
         internal N.Vector3 N() => new N.Vector3(x, y, z);
         internal static Vector3 From(N.Vector3 v) => new Vector3(v.X, v.Y, v.Z);
-        public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
     }
 
     public struct Quaternion

@@ -28,6 +28,19 @@ public class MenuTests : Scene
     }
 
     [Fact]
+    public void IntroSkipButtonLoadsTheMenu()
+    {
+        var intro = Add<AudioSource>("Main Camera", "MainCamera").gameObject.AddComponent<Intro>();
+        intro.Audioclip = new AudioClip { length = 100 };
+        intro.Textures = new[] { Tex("slide0") };
+        intro.r2 = new Rect(1100, 700, 150, 80);
+        Engine.Frame();
+        Click(intro.r2);
+        Engine.Frame();
+        Assert.Equal("Menu", Application.loadedLevelName);
+    }
+
+    [Fact]
     public void MainMenuPlayClicksAndLoadsTheLevel()
     {
         var eye = Add<Camera>("Main Camera", "MainCamera").gameObject;
