@@ -46,7 +46,9 @@ complete.MyLevelIndex = 0;
 complete.LoadLevel = "Level2";
 complete.mySkin = skin;
 complete.r1 = new Rect(440, 350, 400, 100);
-new GameObject("ScoreManager").AddComponent<ScoreManager>().hitMarker = new Texture2D { name = "hit marker" };
+var score = new GameObject("ScoreManager").AddComponent<ScoreManager>();
+score.hitMarker = new Texture2D { name = "hit marker" };
+score.r1 = new Rect(620, 380, 40, 40);
 
 var heads = new[] { new Vector3(0, 0, 12), new Vector3(2, 0, 16) }.Select((at, i) =>
 {
@@ -72,6 +74,7 @@ var heads = new[] { new Vector3(0, 0, 12), new Vector3(2, 0, 16) }.Select((at, i
     shot.AnimPos = head;
     shot.DeathAnim = new[] { "fallForward", "fallBack" };
     shot.headshotTex = new Texture2D { name = "HEADSHOT" };
+    shot.r1 = new Rect(490, 200, 300, 80);
     return shot;
 }).ToArray();
 
@@ -88,9 +91,9 @@ for (int frame = 1; Application.loadedLevelName == "Level1" && frame < 2000; fra
     // Animation event: each attack sound stands for an attack clip reaching its hit frame.
     for (int i = 0; i < heads.Length; i++)
         for (var zombie = heads[i].GOPos; attacks[i] < zombie.GetComponent<AudioSource>().played.Count; attacks[i]++) zombie.SendMessage("Hit");
-    // The player's weapon: a 50 damage shot at the nearest living zombie's head every 20 frames from 4 s on.
+    // The player's weapon: a 50 damage shot at the first living zombie's head every 20 frames from 4 s on.
     if (Time.time > 4 && frame % 20 == 0 && heads.FirstOrDefault(h => h.hitPoints > 0) is headshot target) target.SendMessage("Hit", 50f);
-    if (frame == 30 || frame == 125 || frame == 162 || frame == 175) Show("frame " + frame);
+    if (frame == 30 || frame == 125 || frame == 162 || frame == 200) Show("frame " + frame);
 }
 Show("end");
 Console.WriteLine($"Loaded level: {Application.loadedLevelName}");
