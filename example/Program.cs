@@ -9,11 +9,15 @@ Application.levels.AddRange(new[] { "Menu", "loading", "Level1", "Level2" });
 Application.LoadLevel("Level1");
 Engine.Frame();
 var skin = new GUISkin { customStyles = new GUIStyle[4] };
+var click = new AudioClip { name = "click" };
+var death = new AudioClip { name = "death" };
 
 var player = new GameObject("Player") { tag = "Player" };
 var controller = player.AddComponent<MSPFps_JS>();
 player.AddComponent<AudioSource>();
-player.AddComponent<PlayFX>().ClickFX = new AudioClip { name = "click" };
+var playerSounds = player.AddComponent<PlayFX>();
+playerSounds.ClickFX = click;
+playerSounds.DeathFX = death;
 player.AddComponent<CharacterController>();
 player.AddComponent<Damage>().damageTexture = new Texture2D { name = "blood overlay" };
 player.AddComponent<GameOver>().mySkin = skin;
@@ -28,7 +32,9 @@ crosshair.redCrosshair = new Texture2D { name = "red crosshair" };
 crosshair.position = new Rect(615, 375, 50, 50);
 eye.AddComponent<CameraFade>().fadeTexture = new Texture2D { name = "black" };
 eye.AddComponent<AudioSource>();
-eye.AddComponent<PlayFX>();
+var menuSounds = eye.AddComponent<PlayFX>();
+menuSounds.ClickFX = click;
+menuSounds.DeathFX = death;
 
 var objectives = new GameObject("ObjectiveManager").AddComponent<CurrentObjective>();
 objectives.totalZombies = 2;
