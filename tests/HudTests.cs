@@ -12,16 +12,16 @@ public class HudTests : Scene
         eye.crosshair = Tex("normal");
         eye.redCrosshair = Tex("red");
         var wall = Add<BoxCollider>("wall");
-        wall.transform.position = new Vector3(0, 0, 120);
         wall.size = new Vector3(50, 50, 1);
         var enemy = Add<CapsuleCollider>("zombie", "Enemy");
-        enemy.transform.position = new Vector3(0, 0, 50);
-        Engine.Frame();
-        Assert.True(Drew("red"));
-        enemy.transform.position = new Vector3(0, 0, 150);
-        wall.transform.position = new Vector3(0, 0, 80);
-        Engine.Frame();
-        Assert.True(Drew("normal"));
+        string Seen(float enemyAt, float wallAt)
+        {
+            (enemy.transform.position, wall.transform.position) = (new Vector3(0, 0, enemyAt), new Vector3(0, 0, wallAt));
+            Engine.Frame();
+            return Drew("red") ? "red" : Drew("normal") ? "normal" : "none";
+        }
+        // In range, behind a wall, in range again, then nothing within 100 units.
+        Assert.Equal(new[] { "red", "normal", "red", "normal" }, new[] { Seen(50, 120), Seen(150, 80), Seen(50, 80), Seen(150, 120) });
     }
 
     [Fact]
@@ -180,13 +180,15 @@ public class HudTests : Scene
         var over = player.AddComponent<GameOver>();
         over.ResumeR = menu.ResumeR;
         over.QuitR = menu.QuitR;
+        var objectives = GameObject.Find("ObjectiveManager").GetComponent<CurrentObjective>();
         Input.Press("escape");
         Engine.Frame();
         Input.Release("escape");
-        Assert.Equal((true, 0f, false), (GameOver.showPause, Time.timeScale, player.GetComponent<MSPFps_JS>().enabled));
-        Click(over.ResumeR);
         Engine.Frame();
-        Assert.Equal((false, 1f, true), (GameOver.showPause, Time.timeScale, player.GetComponent<MSPFps_JS>().enabled));
+        Assert.Equal((true, 0f, false, false), (GameOver.showPause, Time.timeScale, player.GetComponent<MSPFps_JS>().enabled, objectives.enabled));
+        Click(over.ResumeR);
+        Engine.Frames(2);
+        Assert.Equal((false, 1f, true, true), (GameOver.showPause, Time.timeScale, player.GetComponent<MSPFps_JS>().enabled, objectives.enabled));
         GameOver.showPause = true;
         Click(over.QuitR);
         Engine.Frame();

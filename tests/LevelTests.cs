@@ -103,9 +103,9 @@ public class LevelTests : Scene
     [Fact]
     public void MissionCounterRisesOnNewestLevelAndUnlockSceneComesOncePerGun()
     {
-        Finish(1, false).SendMessage("Complete");
+        Finish(3, false).SendMessage("Complete");
         Run(11);
-        Assert.Equal((1, "Level2", ""), (PlayerPrefs.GetInt("Mission"), Application.loadedLevelName, PlayerPrefs.GetString("AK47")));
+        Assert.Equal((3, "Level2", ""), (PlayerPrefs.GetInt("Mission"), Application.loadedLevelName, PlayerPrefs.GetString("AK47")));
         Finish(2, true).SendMessage("Complete");
         Run(11);
         Assert.Equal((3, "Unlock", "Unlocked", "AK47"), (PlayerPrefs.GetInt("Mission"), Application.loadedLevelName, PlayerPrefs.GetString("AK47"), Changetexture.GunName));
@@ -159,6 +159,11 @@ public class LevelTests : Scene
         Assert.False(Drew("HEADSHOT"));
         Run(8.5f);
         Assert.Null(GameObject.Find("Zombie"));
+        var late = Zombie(new Vector3(0, 0, 20));
+        Engine.Frame();
+        CurrentObjective.killedZombies = 2;
+        late.SendMessage("Hit", 100);
+        Assert.Equal(2f, CurrentObjective.killedZombies);
     }
 
     [Fact]
@@ -281,6 +286,14 @@ public class LevelTests : Scene
         Click(over.PlayR);
         Engine.Frame();
         Assert.Equal(("Level1", 1f), (Application.loadedLevelName, Time.timeScale));
+        var again = Mission().AddComponent<GameOver>();
+        again.mySkin = over.mySkin;
+        again.MenuR = new Rect(400, 600, 200, 80);
+        Engine.Frame();
+        again.SendMessage("GameOverNow");
+        Click(again.MenuR);
+        Engine.Frame();
+        Assert.Equal(("Menu", 1f), (Application.loadedLevelName, Time.timeScale));
     }
 
     [Fact]

@@ -133,15 +133,19 @@ public class MenuTests : Scene
     {
         PlayerPrefs.SetInt("Money", 500);
         PlayerPrefs.SetString("MP5", "Unlocked");
+        PlayerPrefs.SetString("AK47", "Unlocked");
         var equip = Inactive("equip");
         var buy = BuyButton(equip);
+        var ak47 = BuyButton(Inactive("equip AK47"));
+        (ak47.GunName, ak47.PurcahsedGunName, ak47.GunPrice) = ("AK47", "AK47Bought", 250);
         Engine.Frame();
         buy.SendMessage("OnClick");
+        ak47.SendMessage("OnClick");
         Engine.Frame();
         Assert.Equal(200, PlayerPrefs.GetInt("Money"));
-        Assert.Equal("Bought", PlayerPrefs.GetString("MP5Bought"));
+        Assert.Equal(("Bought", ""), (PlayerPrefs.GetString("MP5Bought"), PlayerPrefs.GetString("AK47Bought")));
         Assert.True(equip.activeSelf);
-        Assert.Null(GameObject.Find("buy"));
+        Assert.Equal(ak47.gameObject, GameObject.Find("buy"));
     }
 
     [Fact]
@@ -200,12 +204,15 @@ public class MenuTests : Scene
     [Fact]
     public void UnlockedGunChangesItsSpriteAndRemovesTheLock()
     {
-        PlayerPrefs.SetString("MP5", "Unlocked");
-        var sprite = Add<UISprite>("gun");
-        sprite.gameObject.AddComponent<WeaponLocked>().WeaponUnloackedName = "mp5 open";
-        Add<HideOnUnlock>("lock");
+        PlayerPrefs.SetString("AK47", "Unlocked");
+        var mp5 = Add<UISprite>("mp5");
+        mp5.spriteName = "locked";
+        mp5.gameObject.AddComponent<WeaponLocked>().WeaponUnloackedName = "MP5";
+        var ak47 = Add<UISprite>("ak47");
+        ak47.gameObject.AddComponent<WeaponLocked>().WeaponUnloackedName = "AK47";
+        Add<HideOnUnlock>("lock").GunName = "AK47";
         Engine.Frame();
-        Assert.Equal("mp5 open", sprite.spriteName);
+        Assert.Equal(("locked", "AK47"), (mp5.spriteName, ak47.spriteName));
         Assert.Null(GameObject.Find("lock"));
     }
 

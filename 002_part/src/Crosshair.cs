@@ -22,7 +22,6 @@ public class Crosshair : MonoBehaviour
 
 	}
 	public virtual void  Update (){
-	// When the ray hits nothing within 100 units, isEnemy keeps its last value.
 	if (Physics.Raycast (transform.position , transform.forward, out hit, 100)) {
 
 			    // Both body and head hits count as enemies.
@@ -30,6 +29,7 @@ public class Crosshair : MonoBehaviour
 			    isEnemy = true;
 	            else isEnemy = false;
 	         }  
+	else isEnemy = false;
 		
 	}
 	

@@ -59,7 +59,7 @@ public class GameOver : MonoBehaviour {
 		}
 		// While neither overlay is shown, this re-enables player, objectives and radar every
 		// frame.
-		if(!show)
+		if(!show && !showPause)
 		{
 			GetComponent<MSPFps_JS>().enabled = true;
 			objectiveManager.enabled = true;
@@ -113,7 +113,7 @@ public class GameOver : MonoBehaviour {
 			if(GUI.Button(MenuR,"",MenuStyle)){
 				Time.timeScale = 1;
 				gameObject.SendMessage("Click");
-				Application.LoadLevel("NewMenuTest");
+				Application.LoadLevel("Menu");
 			}
 			
 		}
@@ -126,7 +126,7 @@ public class GameOver : MonoBehaviour {
 				gameObject.SendMessage("Click");
 				Time.timeScale = 1;
 				// Only the player controller is re-enabled here; Update turns objectives and radar
-				// back on while show is false.
+				// back on once neither overlay is shown.
 				GetComponent<MSPFps_JS>().enabled = true;
 				showPause = false;
 				

@@ -68,7 +68,7 @@ public class MissionComplete : MonoBehaviour {
 		MissionIndex = PlayerPrefs.GetInt("Mission");
 		
 		//Increase
-		if(MissionIndex >= this.MyLevelIndex)
+		if(MissionIndex == this.MyLevelIndex)
 		{
 			MissionIndex++;
 		}

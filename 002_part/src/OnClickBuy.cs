@@ -35,7 +35,8 @@ public class OnClickBuy : UnityEngine.MonoBehaviour
 	public virtual void OnClick()
 	{
 		// Buying needs the gun's own key set to "Unlocked" and enough money; the purchase is saved
-		// under the separate PurcahsedGunName key.
+		// under the separate PurcahsedGunName key. Money is read again, as another buy may have spent it.
+		this.totalMoney = UnityEngine.PlayerPrefs.GetInt("Money");
 		if (UnityEngine.PlayerPrefs.GetString(this.GunName) == "Unlocked" && this.totalMoney >= this.GunPrice)
 		{
 			this.totalMoney -= this.GunPrice;

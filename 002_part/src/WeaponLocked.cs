@@ -9,8 +9,7 @@ public class WeaponLocked : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		// The unlock is read from the MP5 key whatever WeaponUnloackedName holds.
-		if (PlayerPrefs.GetString("MP5") == "Unlocked")
+		if (PlayerPrefs.GetString(WeaponUnloackedName) == "Unlocked")
 		{
 			c = (UISprite)((Component)this).gameObject.GetComponent(typeof(UISprite));
 			c.spriteName = WeaponUnloackedName;

@@ -83,8 +83,8 @@ public class headshot : UnityEngine.MonoBehaviour
         UnityEngine.MonoBehaviour.Destroy(GOPos, 10f);
         if (CurrentObjective.GameMode == "KillAll")
         {
-            // killedZombies is incremented only while it does not exceed TotalStatic.
-            if (!(CurrentObjective.killedZombies > CurrentObjective.TotalStatic))
+            // killedZombies is incremented only while it is below TotalStatic.
+            if (CurrentObjective.killedZombies < CurrentObjective.TotalStatic)
             {
                 CurrentObjective.killedZombies += 1;
             }
