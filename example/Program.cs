@@ -56,33 +56,7 @@ var score = new GameObject("ScoreManager").AddComponent<ScoreManager>();
 score.hitMarker = new Texture2D { name = "hit marker" };
 score.r1 = new Rect(620, 380, 40, 40);
 
-var heads = new[] { new Vector3(0, 0, 12), new Vector3(2, 0, 16) }.Select((at, i) =>
-{
-    var root = new GameObject("Zombie" + i) { tag = "Enemy" };
-    root.transform.position = at;
-    root.AddComponent<Animation>();
-    root.AddComponent<AudioSource>();
-    root.AddComponent<NavMeshAgent>().stoppingDistance = 1.5f;
-    var zombie = root.AddComponent<Zombie>();
-    zombie.ZombieGO = root;
-    zombie.WalkAnim = new[] { "walk" };
-    zombie.AttackAnim = new[] { "attack" };
-    zombie.IdleAnim = "idle";
-    zombie.attack = new[] { new AudioClip { name = "growl" } };
-    root.AddComponent<DoDamage>();
-    var head = new GameObject("Head") { tag = "Head" };
-    head.transform.parent = root.transform;
-    head.transform.localPosition = new Vector3(0, 1.5f, 0);
-    head.AddComponent<CapsuleCollider>();
-    head.AddComponent<Animation>();
-    var shot = head.AddComponent<headshot>();
-    shot.GOPos = root;
-    shot.AnimPos = head;
-    shot.DeathAnim = new[] { "fallForward", "fallBack" };
-    shot.headshotTex = new Texture2D { name = "HEADSHOT" };
-    shot.r1 = new Rect(490, 200, 300, 80);
-    return shot;
-}).ToArray();
+var heads = new[] { new Vector3(0, 0, 12), new Vector3(2, 0, 16) }.Select(Host.Zombie).ToArray();
 
 void Show(string moment)
 {

@@ -135,7 +135,7 @@ public class LevelTests : Scene
     public void KillingHitScoresSavesStatsAndRemovesTheZombie()
     {
         Mission();
-        var head = Zombie(new Vector3(0, 0, 20));
+        var head = Host.Zombie(new Vector3(0, 0, 20));
         var root = head.GOPos;
         CurrentObjective.killedZombies = 0;
         CurrentObjective.TotalStatic = 4;
@@ -159,7 +159,7 @@ public class LevelTests : Scene
         Assert.False(Drew("HEADSHOT"));
         Run(8.5f);
         Assert.Null(GameObject.Find("Zombie"));
-        var late = Zombie(new Vector3(0, 0, 20));
+        var late = Host.Zombie(new Vector3(0, 0, 20));
         Engine.Frame();
         CurrentObjective.killedZombies = 2;
         late.SendMessage("Hit", 100);
@@ -171,7 +171,7 @@ public class LevelTests : Scene
     {
         var player = Mission();
         player.AddComponent<Damage>().damageTexture = Tex("blood");
-        var root = Zombie(new Vector3(0, 0, 6)).GOPos;
+        var root = Host.Zombie(new Vector3(0, 0, 6)).GOPos;
         Engine.Frame();
         Assert.Equal("walk", root.animation.playing);
         Run(1.5f);
@@ -198,7 +198,7 @@ public class LevelTests : Scene
     public void SpawnersPlaceZombiesAtStartPerKillAndInRounds()
     {
         Mission();
-        var prefab = Zombie(Vector3.zero).GOPos.MakePrefab();
+        var prefab = Host.Zombie(Vector3.zero).GOPos.MakePrefab();
         var spawner = Add<ZombieSpwaner>("spawner");
         spawner.Zombie = new[] { prefab };
         spawner.SpawnPoints = new[] { new GameObject("p1").transform, new GameObject("p2").transform };

@@ -55,32 +55,6 @@ public abstract class Scene
         complete.LoadLevel = "Level2";
         return player;
     }
-
-    /// <summary>A zombie with its head child, as the level's zombie prefab holds it; returns the head.</summary>
-    protected static headshot Zombie(Vector3 at)
-    {
-        var root = new GameObject("Zombie") { tag = "Enemy" };
-        root.transform.position = at;
-        root.AddComponent<Animation>();
-        root.AddComponent<AudioSource>();
-        root.AddComponent<NavMeshAgent>().stoppingDistance = 1.5f;
-        var zombie = root.AddComponent<Zombie>();
-        zombie.ZombieGO = root;
-        zombie.WalkAnim = new[] { "walk" };
-        zombie.AttackAnim = new[] { "attack" };
-        zombie.attack = new[] { new AudioClip { name = "growl" } };
-        root.AddComponent<DoDamage>();
-        var head = new GameObject("Head") { tag = "Head" };
-        head.transform.parent = root.transform;
-        head.AddComponent<CapsuleCollider>();
-        head.AddComponent<Animation>();
-        var shot = head.AddComponent<headshot>();
-        shot.GOPos = root;
-        shot.AnimPos = head;
-        shot.DeathAnim = new[] { "fallForward", "fallBack" };
-        shot.headshotTex = Tex("HEADSHOT");
-        return shot;
-    }
 }
 
 /// <summary>Stands for another scene object that receives a message the scripts send.</summary>
