@@ -78,6 +78,7 @@ namespace UnityEngine
         internal const float Deg2Rad = MathF.PI / 180, Rad2Deg = 180 / MathF.PI;
         public static float Ceil(float f) => MathF.Ceiling(f);
         public static float Abs(float f) => Math.Abs(f);
+        public static float Max(float a, float b) => Math.Max(a, b);
         public static float Lerp(float a, float b, float t) => a + (b - a) * Math.Clamp(t, 0, 1);
         public static float Sin(float f) => MathF.Sin(f);
         public static int RoundToInt(float f) => (int)Math.Round(f);

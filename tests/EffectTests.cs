@@ -52,7 +52,9 @@ public class EffectTests : Scene
         var title = Add<UILabel>("title");
         title.text = "ZOMBIES";
         title.gameObject.AddComponent<enableEffect>();
-        Engine.Frames(5);
+        Engine.Frames(2);
+        Assert.Equal("Z", title.text);
+        Engine.Frames(3);
         Assert.Equal("ZOM", title.text);
         Run(1);
         Assert.Equal("ZOMBIES", title.text);
@@ -65,6 +67,12 @@ public class EffectTests : Scene
         Assert.True(top is > 0 and < 5);
         for (int i = 0; i < 30; i++, Engine.Frame()) lift.SendMessage("Down");
         Assert.True(lift.transform.position.y < top);
+        lift.transform.position = new Vector3(0, 4, 0);
+        lift.down = new Vector3(0, 2, 0);
+        for (int i = 0; i < 300; i++, Engine.Frame()) lift.SendMessage("Down");
+        Assert.Equal(2, lift.transform.position.y, 2);
+        for (int i = 0; i < 300; i++, Engine.Frame()) lift.SendMessage("Up");
+        Assert.Equal(5, lift.transform.position.y, 2);
     }
 
     [Fact]
@@ -133,6 +141,7 @@ public class EffectTests : Scene
         var blast = Add<BoxCollider>("blast", "explo");
         Engine.Frame();
         walker.SendMessage("OnTriggerEnter", blast);
+        Run(0.8f);
         walker.SendMessage("OnTriggerEnter", blast);
         Assert.Equal(1, behavior.HP);
         Assert.Contains(behavior.zombieState, new[] { 8, 9 });

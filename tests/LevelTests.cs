@@ -209,6 +209,9 @@ public class LevelTests : Scene
         ZombieSpwaner.count = 1;
         Engine.Frame();
         Assert.Equal(3, GameObject.FindGameObjectsWithTag("Enemy").Length);
+        ZombieSpwaner.count = 2;
+        Engine.Frames(2);
+        Assert.Equal(5, GameObject.FindGameObjectsWithTag("Enemy").Length);
         var rounds = Add<EnemySpawner>("rounds");
         rounds.disableRenderers = new[] { Add<MeshRenderer>("marker") };
         rounds.spawnPoints = spawner.SpawnPoints;
@@ -217,9 +220,9 @@ public class LevelTests : Scene
         rounds.yieldTimeMax = 3;
         Run(1.9f);
         Assert.False(GameObject.Find("marker").GetComponent<MeshRenderer>().enabled);
-        Assert.Equal(3, GameObject.FindGameObjectsWithTag("Enemy").Length);
+        Assert.Equal(5, GameObject.FindGameObjectsWithTag("Enemy").Length);
         Run(0.2f);
-        Assert.Equal(4, GameObject.FindGameObjectsWithTag("Enemy").Length);
+        Assert.Equal(6, GameObject.FindGameObjectsWithTag("Enemy").Length);
     }
 
     [Fact]

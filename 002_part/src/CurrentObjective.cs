@@ -84,11 +84,13 @@ if(GameMode == "KillAll")
 	}
 else if(GameMode == "Survive")
 	{
-	if(end)
+	if(end && !once)
 	{
 	MissionObject.SendMessage("Complete");
-	// Cleared after sending; OnGUI sets end again on every frame the remaining time reads zero.
+	// Cleared after sending; OnGUI sets end again on every frame the remaining time reads zero,
+	// so once makes Complete go out a single time.
 	end = false;
+	once = true;
 	}
 	}
 	

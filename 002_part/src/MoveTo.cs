@@ -13,6 +13,7 @@ public class MoveTo : UnityEngine.MonoBehaviour
 	private float DampY;
 	private float DampZ;
 	private UnityEngine.Vector3 target;
+	private float velocityY;
 	
 	public MoveTo()
 	{
@@ -39,7 +40,7 @@ public class MoveTo : UnityEngine.MonoBehaviour
 		this.target = this.down;
 		// Each call advances a single frame's SmoothDamp step, capped at 0.5 units per second, so
 		// the platform keeps moving only while this is called every frame.
-		float num = UnityEngine.Mathf.SmoothDamp(((UnityEngine.Component) this).transform.position.y, this.target.y, ref this.target.y, this.DampY, 0.5f);
+		float num = UnityEngine.Mathf.SmoothDamp(((UnityEngine.Component) this).transform.position.y, this.target.y, ref this.velocityY, this.DampY, 0.5f);
 		UnityEngine.Vector3 position = ((UnityEngine.Component) this).transform.position;
 		float num2;
 		position.y = num2 = num;
@@ -51,7 +52,7 @@ public class MoveTo : UnityEngine.MonoBehaviour
 	{
 		UnityEngine.Debug.Log("UP");
 		this.target = this.up;
-		float num = UnityEngine.Mathf.SmoothDamp(((UnityEngine.Component) this).transform.position.y, this.target.y, ref this.target.y, this.DampY, 0.5f);
+		float num = UnityEngine.Mathf.SmoothDamp(((UnityEngine.Component) this).transform.position.y, this.target.y, ref this.velocityY, this.DampY, 0.5f);
 		UnityEngine.Vector3 position = ((UnityEngine.Component) this).transform.position;
 		float num2;
 		position.y = num2 = num;

@@ -27,7 +27,7 @@ public class ZombieBasicBehavior : UnityEngine.MonoBehaviour
 
     public int HP;
 
-    public int HPCD;
+    public float HPCD;
 
     public GameObject Zombie;
 
@@ -44,7 +44,7 @@ public class ZombieBasicBehavior : UnityEngine.MonoBehaviour
         zombieState = 2;
         // Picks a prefab index. Ceil(value * Length) minus one maps into the array; with 3 entries
         // and value 0.4 this gives ceil(1.2) = 2, then index 1.
-        rndNr = Mathf.Ceil(UnityEngine.Random.value * createThis.Length);
+        rndNr = Mathf.Max(1, Mathf.Ceil(UnityEngine.Random.value * createThis.Length));
         rndNr -= 1;
         Zombie = ((GameObject)UnityEngine.MonoBehaviour.Instantiate(createThis[(int)(rndNr)], transform.position, transform.rotation));
         // The model is parented here so Translate on this transform carries the model with it.
@@ -55,7 +55,7 @@ public class ZombieBasicBehavior : UnityEngine.MonoBehaviour
     {
         if (HPCD > 0)
         {
-            HPCD = ((int)(HPCD - UnityEngine.Time.deltaTime));
+            HPCD = HPCD - UnityEngine.Time.deltaTime;
         }
         stateChangerCD -= UnityEngine.Time.deltaTime;
         if (stateChangerCD >= 0)
@@ -353,7 +353,7 @@ public class ZombieBasicBehavior : UnityEngine.MonoBehaviour
                 stateChangerCD = 0.7f;
                 // Picks hit reaction 8 or 9, using Ceil(value * 2) + 7.
                 zombieState = ((int)(7 + Mathf.Ceil(UnityEngine.Random.value * 2)));
-                HPCD = ((int)(HitCooldown));
+                HPCD = HitCooldown;
                 HP--;
             }
         }

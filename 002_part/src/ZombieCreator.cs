@@ -32,7 +32,7 @@ public class ZombieCreator : UnityEngine.MonoBehaviour
         {
             // Uses the same Ceil-minus-one index mapping as ZombieBasicBehavior, so it relies on
             // createThis being non-empty.
-            rndNr = Mathf.Ceil(UnityEngine.Random.value * createThis.Length);
+            rndNr = Mathf.Max(1, Mathf.Ceil(UnityEngine.Random.value * createThis.Length));
             rndNr -= 1;
             // The x offset is -5 to +5 around this object. Y and z are unchanged.
             UnityEngine.MonoBehaviour.Instantiate(createThis[(int)(rndNr)], new Vector3(transform.position.x - 5 + UnityEngine.Random.value * 10, transform.position.y, transform.position.z), transform.rotation);
@@ -42,7 +42,7 @@ public class ZombieCreator : UnityEngine.MonoBehaviour
         // of ±5 and a z offset of 0 to 13.
         if (UnityEngine.Input.GetKeyDown("space"))
         {
-            rndNr = Mathf.Ceil(UnityEngine.Random.value * createThis.Length);
+            rndNr = Mathf.Max(1, Mathf.Ceil(UnityEngine.Random.value * createThis.Length));
             rndNr -= 1;
             UnityEngine.MonoBehaviour.Instantiate(createThis[(int)(rndNr)], new Vector3(transform.position.x - 5 + UnityEngine.Random.value * 10, transform.position.y, transform.position.z + UnityEngine.Random.value * 13), transform.rotation);
             UnityEngine.MonoBehaviour.Instantiate(createThis[(int)(rndNr)], new Vector3(transform.position.x - 5 + UnityEngine.Random.value * 10, transform.position.y, transform.position.z + UnityEngine.Random.value * 13), transform.rotation);

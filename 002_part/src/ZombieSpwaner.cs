@@ -8,7 +8,7 @@ public class ZombieSpwaner : MonoBehaviour
 	public Transform[] SpawnPoints;
 
 	/// <summary>
-	/// Shared by all spawners. Setting it to 1 asks for one extra zombie.
+	/// Shared by all spawners. Each kill adds 1, asking for one extra zombie.
 	/// </summary>
 	[System.NonSerialized]
 	public static int count;
@@ -24,12 +24,12 @@ public class ZombieSpwaner : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		// The first spawner to update spawns and resets the count, so each request yields one
+		// The first spawner to update spawns one and lowers the count, so each request yields one
 		// zombie.
-		if (count == 1)
+		if (count > 0)
 		{
 			Spawn2();
-			count = 0;
+			count--;
 		}
 	}
 	

@@ -7,10 +7,11 @@ using UnityScript.Lang;
 public class enableEffect : UnityEngine.MonoBehaviour
 {
     /// <summary>
-    /// Adds the typewriter effect when the object first starts.
+    /// Adds the typewriter effect when the object first starts, unless OnEnable, which runs first, has added it.
     /// </summary>
     public virtual void Start()
     {
+        if (gameObject.GetComponent<TypewriterEffect>() == null)
         gameObject.AddComponent<TypewriterEffect>();
     }
 
