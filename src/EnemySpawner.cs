@@ -72,7 +72,7 @@ public class EnemySpawner : UnityEngine.MonoBehaviour
 		{
 			// Reached only when a call finds no rounds left, so it needs one more call after the
 			// last round.
-			UnityEngine.Object.Destroy(((UnityEngine.Component) this).gameObject);
+			UnityEngine.Object.Destroy(this.gameObject);
 		}
 	}
 }

@@ -11,9 +11,9 @@ public class GetRandomTexture : MonoBehaviour
 	{
 		// Ceil then minus one turns the value into an index. For example, 0.6 with 5 textures
 		// gives 3, then 2.
-		rndNr = Mathf.Max(1, Mathf.Ceil(Random.value * ((System.Array)textures).Length));
+		rndNr = Mathf.Max(1, Mathf.Ceil(Random.value * textures.Length));
 		rndNr -= 1;
-		((Component)this).renderer.material.mainTexture = this.textures[(int)rndNr];
+		this.renderer.material.mainTexture = this.textures[(int)rndNr];
 	}
 	
 	public virtual void Update()

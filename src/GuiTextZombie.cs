@@ -8,9 +8,9 @@ public class GuiTextZombie : MonoBehaviour
 	/// </summary>
 	public virtual void OnGUI()
 	{
-		GUI.Label(new Rect((float)10, (float)10, (float)300, (float)20), "Use the WASD keys  to move");
-		GUI.Label(new Rect((float)10, (float)30, (float)300, (float)20), "Hold 'Shift' to run");
-		GUI.Label(new Rect((float)10, (float)50, (float)300, (float)20), "Press the keys 1-5 to test extra animations");
+		GUI.Label(new Rect(10, 10, 300, 20), "Use the WASD keys  to move");
+		GUI.Label(new Rect(10, 30, 300, 20), "Hold 'Shift' to run");
+		GUI.Label(new Rect(10, 50, 300, 20), "Press the keys 1-5 to test extra animations");
 	}
 	
 	public virtual void Main()

@@ -9,8 +9,8 @@ public class KicsitMozgatoBasz : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		curX = ((Component)this).transform.position.x;
-		curZ = ((Component)this).transform.position.z;
+		curX = transform.position.x;
+		curZ = transform.position.z;
 	}
 	
 	/// <summary>
@@ -19,24 +19,24 @@ public class KicsitMozgatoBasz : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		((Component)this).transform.Translate(0.01f * Time.deltaTime, (float)0, 0.01f * Time.deltaTime);
+		transform.Translate(0.01f * Time.deltaTime, 0, 0.01f * Time.deltaTime);
 		float x;
 		Vector3 position;
 		float z;
 		Vector3 position2;
-		if (!(((Component)this).transform.position.x <= curX + 0.01f))
+		if (!(transform.position.x <= curX + 0.01f))
 		{
 			x = curX;
-			position = ((Component)this).transform.position;
+			position = transform.position;
 			position.x = x;
-			((Component)this).transform.position = position;
+			transform.position = position;
 		}
-		if (!(((Component)this).transform.position.z <= curZ + 0.007f))
+		if (!(transform.position.z <= curZ + 0.007f))
 		{
 			z = curZ;
-			position2 = ((Component)this).transform.position;
+			position2 = transform.position;
 			position2.z = z;
-			((Component)this).transform.position = position2;
+			transform.position = position2;
 		}
 	}
 	

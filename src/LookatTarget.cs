@@ -10,7 +10,7 @@ public class LookatTarget : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		((Component)this).transform.LookAt(lookatTarget.transform);
+		transform.LookAt(lookatTarget.transform);
 	}
 	
 	public virtual void Main()

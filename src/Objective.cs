@@ -26,7 +26,7 @@ public class Objective : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void OnClick()
 	{
-		if (!((UnityEngine.Behaviour) this).enabled)
+		if (!this.enabled)
 		{
 			return;
 		}

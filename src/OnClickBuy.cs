@@ -24,7 +24,7 @@ public class OnClickBuy : UnityEngine.MonoBehaviour
 		if (UnityEngine.PlayerPrefs.GetString(this.PurcahsedGunName) == "Bought")
 		{
 			this.EquipButton.SetActive(true);
-			UnityEngine.Object.Destroy(((UnityEngine.Component) this).gameObject);
+			UnityEngine.Object.Destroy(this.gameObject);
 		}
 	}
 	
@@ -43,7 +43,7 @@ public class OnClickBuy : UnityEngine.MonoBehaviour
 			UnityEngine.PlayerPrefs.SetInt("Money", this.totalMoney);
 			UnityEngine.PlayerPrefs.SetString(this.PurcahsedGunName, "Bought");
 			this.EquipButton.SetActive(true);
-			UnityEngine.Object.Destroy(((UnityEngine.Component) this).gameObject);
+			UnityEngine.Object.Destroy(this.gameObject);
 		}
 	}
 }

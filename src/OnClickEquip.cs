@@ -34,9 +34,9 @@ public class OnClickEquip : UnityEngine.MonoBehaviour
 		// as equipped.
 		if (UnityEngine.PlayerPrefs.GetInt("Equiped") != this.WeaponIndex)
 		{
-			((UILabel) ((UnityEngine.Component) this.Label).GetComponent(typeof(UILabel))).text = "OWNED!";
-			((UIWidget) (UISlicedSprite) ((UnityEngine.Component) this.Sprite).GetComponent(typeof(UISlicedSprite))).color = UnityEngine.Color.red;
-			((UILabel) ((UnityEngine.Component) this.ButtonLabel).GetComponent(typeof(UILabel))).text = "Equip";
+			((UILabel) this.Label.GetComponent(typeof(UILabel))).text = "OWNED!";
+			((UISlicedSprite) this.Sprite.GetComponent(typeof(UISlicedSprite))).color = UnityEngine.Color.red;
+			((UILabel) this.ButtonLabel.GetComponent(typeof(UILabel))).text = "Equip";
 			this.showSprite.SetActive(false);
 			this.HideSprite.SetActive(true);
 		}
@@ -45,9 +45,9 @@ public class OnClickEquip : UnityEngine.MonoBehaviour
 	public virtual void OnClick()
 	{
 		PlayerIndex.index = this.WeaponIndex;
-		((UILabel) ((UnityEngine.Component) this.Label).GetComponent(typeof(UILabel))).text = "Equiped!";
-		((UIWidget) (UISlicedSprite) ((UnityEngine.Component) this.Sprite).GetComponent(typeof(UISlicedSprite))).color = UnityEngine.Color.green;
-		((UILabel) ((UnityEngine.Component) this.ButtonLabel).GetComponent(typeof(UILabel))).text = "Equiped";
+		((UILabel) this.Label.GetComponent(typeof(UILabel))).text = "Equiped!";
+		((UISlicedSprite) this.Sprite.GetComponent(typeof(UISlicedSprite))).color = UnityEngine.Color.green;
+		((UILabel) this.ButtonLabel.GetComponent(typeof(UILabel))).text = "Equiped";
 		this.showSprite.SetActive(true);
 		this.HideSprite.SetActive(false);
 		UnityEngine.PlayerPrefs.SetInt("Equiped", this.WeaponIndex);

@@ -23,7 +23,7 @@ public class OnClickLoadLevel : UnityEngine.MonoBehaviour
 	
 	public virtual void OnClick()
 	{
-		if (!((UnityEngine.Behaviour) this).enabled)
+		if (!this.enabled)
 		{
 			return;
 		}

@@ -24,11 +24,11 @@ public class Raycast : MonoBehaviour
 	public virtual void Update()
 	{
 		// Each timer stops at most one frame below zero.
-		if (((double)cooldown <= 0) == false)
+		if (!(cooldown <= 0))
 		{
 			cooldown -= Time.deltaTime;
 		}
-		if (((double)changeCooldown <= 0) == false)
+		if (!(changeCooldown <= 0))
 		{
 			changeCooldown -= Time.deltaTime;
 		}

@@ -17,7 +17,7 @@ public class Trigger : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		((Component)((Component)other).collider).SendMessage("ShowNow");
+		other.collider.SendMessage("ShowNow");
 	}
 	
 	public virtual void Main()

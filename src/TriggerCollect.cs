@@ -14,13 +14,13 @@ public class TriggerCollect : MonoBehaviour
 	
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (((Component)((Component)other).collider).tag == "Player")
+		if (other.collider.tag == "Player")
 		{
 			// Boxes goes up and BoxesStatic goes down by one for each box, then the box removes
 			// itself.
 			CurrentObjective.Boxes++;
 			CurrentObjective.BoxesStatic--;
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 	

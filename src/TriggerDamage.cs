@@ -15,9 +15,9 @@ public class TriggerDamage : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		// Only the player is hit, once per entry, with a value of 2.
-		if (((Component)((Component)other).collider).tag == "Player")
+		if (other.collider.tag == "Player")
 		{
-			((Component)other).SendMessage("Hit", 2);
+			other.SendMessage("Hit", 2);
 		}
 	}
 	

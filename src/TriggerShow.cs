@@ -22,7 +22,7 @@ public class TriggerShow : MonoBehaviour
 	{
 		native_width = 1280;
 		native_height = 800;
-		ButtonR = new Rect((float)0, (float)0, (float)0, (float)0);
+		ButtonR = new Rect(0, 0, 0, 0);
 	}
 	
 	public virtual void Start()
@@ -49,12 +49,12 @@ public class TriggerShow : MonoBehaviour
 		// Scales the 1280x800 layout to the real screen. For example, 1920x1080 gives 1.5 by 1.35.
 		float num = Screen.width / native_width;
 		float num2 = Screen.height / native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3((float)0, (float)0, (float)0), Quaternion.identity, new Vector3(num, num2, (float)1));
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(num, num2, 1));
 		// Shown only while inside the trigger. Clicking opens the store and turns off MSPFps_JS.
 		if (show && GUI.Button(ButtonR, storebutton))
 		{
 			Store.SetActive(true);
-			((Behaviour)Player.GetComponent<MSPFps_JS>()).enabled = false;
+			Player.GetComponent<MSPFps_JS>().enabled = false;
 			show = false;
 		}
 	}

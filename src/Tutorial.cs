@@ -66,18 +66,18 @@ public class Tutorial : MonoBehaviour
 	{
 		native_width = 1280;
 		native_height = 800;
-		r1 = new Rect((float)0, (float)0, (float)0, (float)0);
-		r2 = new Rect((float)0, (float)0, (float)0, (float)0);
-		r3 = new Rect((float)0, (float)0, (float)0, (float)0);
-		r4 = new Rect((float)0, (float)0, (float)0, (float)0);
-		r5 = new Rect((float)0, (float)0, (float)0, (float)0);
-		r6 = new Rect((float)0, (float)0, (float)0, (float)0);
-		AimLabel = new Rect((float)0, (float)0, (float)0, (float)0);
-		ReloadLabel = new Rect((float)0, (float)0, (float)0, (float)0);
-		RightLabel = new Rect((float)0, (float)0, (float)0, (float)0);
-		LeftLabel = new Rect((float)0, (float)0, (float)0, (float)0);
-		ShootLabel = new Rect((float)0, (float)0, (float)0, (float)0);
-		ChangeLabel = new Rect((float)0, (float)0, (float)0, (float)0);
+		r1 = new Rect(0, 0, 0, 0);
+		r2 = new Rect(0, 0, 0, 0);
+		r3 = new Rect(0, 0, 0, 0);
+		r4 = new Rect(0, 0, 0, 0);
+		r5 = new Rect(0, 0, 0, 0);
+		r6 = new Rect(0, 0, 0, 0);
+		AimLabel = new Rect(0, 0, 0, 0);
+		ReloadLabel = new Rect(0, 0, 0, 0);
+		RightLabel = new Rect(0, 0, 0, 0);
+		LeftLabel = new Rect(0, 0, 0, 0);
+		ShootLabel = new Rect(0, 0, 0, 0);
+		ChangeLabel = new Rect(0, 0, 0, 0);
 	}
 	
 	public virtual void Start()
@@ -95,7 +95,7 @@ public class Tutorial : MonoBehaviour
 	{
 		float num = Screen.width / native_width;
 		float num2 = Screen.height / native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3((float)0, (float)0, (float)0), Quaternion.identity, new Vector3(num, num2, (float)1));
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(num, num2, 1));
 		// ShowRight works the other way round: the first step shows while it is false, and nothing
 		// sets it back.
 		if (ShowRight == false)
@@ -103,7 +103,7 @@ public class Tutorial : MonoBehaviour
 			// Blinks the highlight: it is drawn only during the first half of every second.
 			if (Time.time % 1 < 0.5f)
 			{
-				GUI.DrawTexture(r1, background, ScaleMode.ScaleToFit, true, (float)0);
+				GUI.DrawTexture(r1, background, ScaleMode.ScaleToFit, true, 0);
 			}
 			// An empty-label button over the same rect serves as the tap hotspot.
 			if (GUI.Button(r1, string.Empty, ButtonStyle))
@@ -117,7 +117,7 @@ public class Tutorial : MonoBehaviour
 		{
 			if (Time.time % 1 < 0.5f)
 			{
-				GUI.DrawTexture(r2, background, ScaleMode.ScaleToFit, true, (float)0);
+				GUI.DrawTexture(r2, background, ScaleMode.ScaleToFit, true, 0);
 			}
 			if (GUI.Button(r2, string.Empty, ButtonStyle))
 			{
@@ -130,7 +130,7 @@ public class Tutorial : MonoBehaviour
 		{
 			if (Time.time % 1 < 0.5f)
 			{
-				GUI.DrawTexture(r3, background, ScaleMode.ScaleToFit, true, (float)0);
+				GUI.DrawTexture(r3, background, ScaleMode.ScaleToFit, true, 0);
 			}
 			if (GUI.Button(r3, string.Empty, ButtonStyle))
 			{
@@ -143,7 +143,7 @@ public class Tutorial : MonoBehaviour
 		{
 			if (Time.time % 1 < 0.5f)
 			{
-				GUI.DrawTexture(r4, background, ScaleMode.ScaleToFit, true, (float)0);
+				GUI.DrawTexture(r4, background, ScaleMode.ScaleToFit, true, 0);
 			}
 			if (GUI.Button(r4, string.Empty, ButtonStyle))
 			{
@@ -156,7 +156,7 @@ public class Tutorial : MonoBehaviour
 		{
 			if (Time.time % 1 < 0.5f)
 			{
-				GUI.DrawTexture(r5, background, ScaleMode.ScaleToFit, true, (float)0);
+				GUI.DrawTexture(r5, background, ScaleMode.ScaleToFit, true, 0);
 			}
 			if (GUI.Button(r5, string.Empty, ButtonStyle))
 			{
@@ -170,7 +170,7 @@ public class Tutorial : MonoBehaviour
 		{
 			if (Time.time % 1 < 0.5f)
 			{
-				GUI.DrawTexture(r4, background, ScaleMode.ScaleToFit, true, (float)0);
+				GUI.DrawTexture(r4, background, ScaleMode.ScaleToFit, true, 0);
 			}
 			if (GUI.Button(r4, string.Empty, ButtonStyle))
 			{
@@ -197,14 +197,14 @@ public class Tutorial : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Complete()
 	{
-		yield return new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3);
 		Time.timeScale = 0.2f;
 		show = true;
-		((Behaviour)Player.GetComponent<MSPFps_JS>()).enabled = false;
-		((Behaviour)Camera.main.GetComponent<Radar>()).enabled = false;
-		yield return new WaitForSeconds((float)1);
-		((Component)Camera.main).SendMessage("fadeOut");
-		yield return new WaitForSeconds((float)1);
+		Player.GetComponent<MSPFps_JS>().enabled = false;
+		Camera.main.GetComponent<Radar>().enabled = false;
+		yield return new WaitForSeconds(1);
+		Camera.main.SendMessage("fadeOut");
+		yield return new WaitForSeconds(1);
 		Application.LoadLevel("Menu");
 	}
 	

@@ -11,7 +11,7 @@ public class WeaponLocked : MonoBehaviour
 	{
 		if (PlayerPrefs.GetString(WeaponUnloackedName) == "Unlocked")
 		{
-			c = (UISprite)((Component)this).gameObject.GetComponent(typeof(UISprite));
+			c = (UISprite)gameObject.GetComponent(typeof(UISprite));
 			c.spriteName = WeaponUnloackedName;
 		}
 	}

@@ -29,10 +29,10 @@ public class Zombie : MonoBehaviour
 	{
 		// Picks one walk clip for this zombie's whole life. Index 1 also slows the agent unless
 		// running is set.
-		rand = Random.Range(0, ((System.Array)WalkAnim).Length);
+		rand = Random.Range(0, WalkAnim.Length);
 		if (rand == 1 && !running)
 		{
-			((Component)this).GetComponent<NavMeshAgent>().speed = 1.6f;
+			GetComponent<NavMeshAgent>().speed = 1.6f;
 		}
 		m_Player = GameObject.FindWithTag("Player").transform;
 	}
@@ -42,19 +42,19 @@ public class Zombie : MonoBehaviour
 	/// </summary>
 	public virtual void FixedUpdate()
 	{
-		((Component)this).transform.rotation = Quaternion.Slerp(((Component)this).transform.rotation, Quaternion.LookRotation(m_Player.position - ((Component)this).transform.position), rotationSpeed * Time.deltaTime);
-		((Component)this).transform.eulerAngles = new Vector3((float)0, ((Component)this).transform.eulerAngles.y, (float)0);
-		((Component)this).GetComponent<NavMeshAgent>().destination = m_Player.position;
-		if (((Component)this).GetComponent<NavMeshAgent>().remainingDistance < 2 && Time.time > attackTime)
+		transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(m_Player.position - transform.position), rotationSpeed * Time.deltaTime);
+		transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, 0);
+		GetComponent<NavMeshAgent>().destination = m_Player.position;
+		if (GetComponent<NavMeshAgent>().remainingDistance < 2 && Time.time > attackTime)
 		{
 			// Queues an attack and then idle. The sound scale of 2/volume cancels the source
 			// volume; for example, volume 0.5 gives 4.
-			ZombieGO.animation.CrossFadeQueued(AttackAnim[Random.Range(0, ((System.Array)AttackAnim).Length)]);
+			ZombieGO.animation.CrossFadeQueued(AttackAnim[Random.Range(0, AttackAnim.Length)]);
 			attackTime = Time.time + attackRepeatTime;
-			((Component)this).audio.PlayOneShot(attack[Random.Range(0, ((System.Array)attack).Length)], 2f / ((Component)this).audio.volume);
+			audio.PlayOneShot(attack[Random.Range(0, attack.Length)], 2f / audio.volume);
 			ZombieGO.animation.CrossFadeQueued(IdleAnim);
 		}
-		else if (((Component)this).GetComponent<NavMeshAgent>().remainingDistance > 2)
+		else if (GetComponent<NavMeshAgent>().remainingDistance > 2)
 		{
 			// At exactly 2 units neither branch runs, so the current animation carries on.
 			ZombieGO.animation.Play(WalkAnim[rand]);

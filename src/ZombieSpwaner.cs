@@ -36,18 +36,18 @@ public class ZombieSpwaner : MonoBehaviour
 	public virtual void Spawn()
 	{
 		// Places one random zombie prefab at every spawn point.
-		for (int i = 0; i < ((System.Array)SpawnPoints).Length; i++)
+		for (int i = 0; i < SpawnPoints.Length; i++)
 		{
 			Transform transform = SpawnPoints[i];
-			GameObject original = this.Zombie[Random.Range(0, ((System.Array)this.Zombie).Length)];
+			GameObject original = this.Zombie[Random.Range(0, this.Zombie.Length)];
 			Object.Instantiate(original, transform.position, transform.rotation);
 		}
 	}
 	
 	public virtual void Spawn2()
 	{
-		Transform transform = SpawnPoints[Random.Range(0, ((System.Array)SpawnPoints).Length)];
-		GameObject original = this.Zombie[Random.Range(0, ((System.Array)this.Zombie).Length)];
+		Transform transform = SpawnPoints[Random.Range(0, SpawnPoints.Length)];
+		GameObject original = this.Zombie[Random.Range(0, this.Zombie.Length)];
 		Object.Instantiate(original, transform.position, transform.rotation);
 	}
 	
