@@ -2,19 +2,19 @@ using UnityEngine;
 
 [System.Serializable]
 public class GetScore : MonoBehaviour {
-	private UILabel c;
+	private UILabel label;
 	public string GetWhat = string.Empty;
 	
 	
 	public virtual void  Start () {
-		c = (UILabel) gameObject.GetComponent( typeof(UILabel) );
-		c.text = PlayerPrefs.GetInt(GetWhat).ToString();
+		label = (UILabel) gameObject.GetComponent( typeof(UILabel) );
+		label.text = PlayerPrefs.GetInt(GetWhat).ToString();
 	}
 	
 	public virtual void  Update () {
 		// Refreshed each frame so the label follows changes made elsewhere.
-		c = (UILabel) gameObject.GetComponent( typeof(UILabel) );
-		c.text = PlayerPrefs.GetInt(GetWhat).ToString();
+		label = (UILabel) gameObject.GetComponent( typeof(UILabel) );
+		label.text = PlayerPrefs.GetInt(GetWhat).ToString();
 	}
 	
 	public virtual void  Main () {

@@ -20,23 +20,17 @@ public class KicsitMozgatoBasz : MonoBehaviour
 	public virtual void Update()
 	{
 		transform.Translate(0.01f * Time.deltaTime, 0, 0.01f * Time.deltaTime);
-		float x;
-		Vector3 position;
-		float z;
-		Vector3 position2;
 		if (!(transform.position.x <= curX + 0.01f))
 		{
-			x = curX;
-			position = transform.position;
-			position.x = x;
+			Vector3 position = transform.position;
+			position.x = curX;
 			transform.position = position;
 		}
 		if (!(transform.position.z <= curZ + 0.007f))
 		{
-			z = curZ;
-			position2 = transform.position;
-			position2.z = z;
-			transform.position = position2;
+			Vector3 position = transform.position;
+			position.z = curZ;
+			transform.position = position;
 		}
 	}
 	

@@ -29,10 +29,9 @@ public class LightBlink : MonoBehaviour {
 	}
 	
 	public virtual void  Blink () {
-		int i = 0; var lights = _lights; var l = lights.Length;
 		// Any slot left empty by Start throws here, so the scene needs exactly six tagged lights.
-		for(; i < l; i++)
-			lights[i].enabled = !lights[i].enabled;
+		for(int i = 0; i < _lights.Length; i++)
+			_lights[i].enabled = !_lights[i].enabled;
 	}
 	
 	public virtual void  Main () {

@@ -40,23 +40,19 @@ public class MoveTo : UnityEngine.MonoBehaviour
 		this.target = this.down;
 		// Each call advances a single frame's SmoothDamp step, capped at 0.5 units per second, so
 		// the platform keeps moving only while this is called every frame.
-		float num = UnityEngine.Mathf.SmoothDamp(this.transform.position.y, this.target.y, ref this.velocityY, this.DampY, 0.5f);
+		float y = UnityEngine.Mathf.SmoothDamp(this.transform.position.y, this.target.y, ref this.velocityY, this.DampY, 0.5f);
 		UnityEngine.Vector3 position = this.transform.position;
-		float num2;
-		position.y = num2 = num;
-		UnityEngine.Vector3 vector2;
-		this.transform.position = vector2 = position;
+		position.y = y;
+		this.transform.position = position;
 	}
 	
 	public virtual void Up()
 	{
 		UnityEngine.Debug.Log("UP");
 		this.target = this.up;
-		float num = UnityEngine.Mathf.SmoothDamp(this.transform.position.y, this.target.y, ref this.velocityY, this.DampY, 0.5f);
+		float y = UnityEngine.Mathf.SmoothDamp(this.transform.position.y, this.target.y, ref this.velocityY, this.DampY, 0.5f);
 		UnityEngine.Vector3 position = this.transform.position;
-		float num2;
-		position.y = num2 = num;
-		UnityEngine.Vector3 vector2;
-		this.transform.position = vector2 = position;
+		position.y = y;
+		this.transform.position = position;
 	}
 }

@@ -6,8 +6,7 @@ public class PauseJS : MonoBehaviour {
 	public PauseJS() {
 	}	
 	public virtual void  Update () {
-		var r = true;
-		if(Msp.MSPControl.PauseStatus == r){
+		if(Msp.MSPControl.PauseStatus){
 		}
 	}		
 	public virtual void  Main () {

@@ -47,9 +47,9 @@ public class TriggerShow : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		// Scales the 1280x800 layout to the real screen. For example, 1920x1080 gives 1.5 by 1.35.
-		float num = Screen.width / native_width;
-		float num2 = Screen.height / native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(num, num2, 1));
+		float rx = Screen.width / native_width;
+		float ry = Screen.height / native_height;
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
 		// Shown only while inside the trigger. Clicking opens the store and turns off MSPFps_JS.
 		if (show && GUI.Button(ButtonR, storebutton))
 		{

@@ -93,9 +93,9 @@ public class Tutorial : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		float num = Screen.width / native_width;
-		float num2 = Screen.height / native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(num, num2, 1));
+		float rx = Screen.width / native_width;
+		float ry = Screen.height / native_height;
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
 		// ShowRight works the other way round: the first step shows while it is false, and nothing
 		// sets it back.
 		if (ShowRight == false)

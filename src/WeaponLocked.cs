@@ -5,14 +5,14 @@ public class WeaponLocked : MonoBehaviour
 {
 	public string WeaponUnloackedName;
 	
-	private UISprite c;
+	private UISprite sprite;
 	
 	public virtual void Start()
 	{
 		if (PlayerPrefs.GetString(WeaponUnloackedName) == "Unlocked")
 		{
-			c = (UISprite)gameObject.GetComponent(typeof(UISprite));
-			c.spriteName = WeaponUnloackedName;
+			sprite = (UISprite)gameObject.GetComponent(typeof(UISprite));
+			sprite.spriteName = WeaponUnloackedName;
 		}
 	}
 	

@@ -38,17 +38,17 @@ public class ZombieSpwaner : MonoBehaviour
 		// Places one random zombie prefab at every spawn point.
 		for (int i = 0; i < SpawnPoints.Length; i++)
 		{
-			Transform transform = SpawnPoints[i];
-			GameObject original = this.Zombie[Random.Range(0, this.Zombie.Length)];
-			Object.Instantiate(original, transform.position, transform.rotation);
+			Transform spawnPoint = SpawnPoints[i];
+			GameObject prefab = this.Zombie[Random.Range(0, this.Zombie.Length)];
+			Object.Instantiate(prefab, spawnPoint.position, spawnPoint.rotation);
 		}
 	}
 	
 	public virtual void Spawn2()
 	{
-		Transform transform = SpawnPoints[Random.Range(0, SpawnPoints.Length)];
-		GameObject original = this.Zombie[Random.Range(0, this.Zombie.Length)];
-		Object.Instantiate(original, transform.position, transform.rotation);
+		Transform spawnPoint = SpawnPoints[Random.Range(0, SpawnPoints.Length)];
+		GameObject prefab = this.Zombie[Random.Range(0, this.Zombie.Length)];
+		Object.Instantiate(prefab, spawnPoint.position, spawnPoint.rotation);
 	}
 	
 	public virtual void Main()

@@ -24,8 +24,7 @@ public class enableEffect : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void OnEnable()
     {
-        UnityEngine.Component aaffect = gameObject.GetComponent<TypewriterEffect>();
-        if (aaffect == null)
+        if (gameObject.GetComponent<TypewriterEffect>() == null)
         {
             gameObject.AddComponent<TypewriterEffect>();
         }

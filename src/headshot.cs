@@ -71,14 +71,10 @@ public class headshot : UnityEngine.MonoBehaviour
     {
         StartCoroutine(ShowTex());
         scoreManager.addScore(20);
-        UnityEngine.CapsuleCollider asd = AnimPos.GetComponent<UnityEngine.CapsuleCollider>();
-        asd.enabled = false;
-        Zombie asd1 = GOPos.GetComponent<Zombie>();
-        asd1.enabled = false;
-        DoDamage asd2 = GOPos.GetComponent<DoDamage>();
-        asd2.enabled = false;
-        UnityEngine.NavMeshAgent asd3 = GOPos.GetComponent<UnityEngine.NavMeshAgent>();
-        asd3.enabled = false;
+        AnimPos.GetComponent<UnityEngine.CapsuleCollider>().enabled = false;
+        GOPos.GetComponent<Zombie>().enabled = false;
+        GOPos.GetComponent<DoDamage>().enabled = false;
+        GOPos.GetComponent<UnityEngine.NavMeshAgent>().enabled = false;
         AnimPos.animation.Play(DeathAnim[1]);
         UnityEngine.MonoBehaviour.Destroy(GOPos, 10f);
         if (CurrentObjective.GameMode == "KillAll")
