@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 30 to 33: ambient effects, static HUD pictures, the zombie demo and the timed helpers.</summary>
+/// <summary>Ambient effects, static HUD pictures, the zombie demo and the timed helpers.</summary>
 public class EffectTests : Scene
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 23 to 29 and the back key: crosshair, crouch, tutorial, triggers, hints, weapon clips.</summary>
+/// <summary>Crosshair, crouch, tutorial, triggers, hints, weapon clips and the back key.</summary>
 public class HudTests : Scene
 {
     [Fact]

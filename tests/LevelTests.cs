@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 14 to 22: spawning, objectives, mission end, zombies, damage, game over, pause.</summary>
+/// <summary>Spawning, objectives, mission end, zombies, damage, game over, pause.</summary>
 public class LevelTests : Scene
 {
     [Fact]

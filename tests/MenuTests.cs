@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 13: menus, armory, level select and ads.</summary>
+/// <summary>Menus, armory, level select and ads.</summary>
 public class MenuTests : Scene
 {
     [Fact]
