@@ -21,7 +21,7 @@ public abstract class Scene
     /// <summary>Mouse button 0 goes down inside the rect (GUI coordinates at 1280x800) for the next frame.</summary>
     protected static void Click(Rect r)
     {
-        Input.mousePosition = new Vector3(r.x + 1, 800 - r.y - 1, 0);
+        Input.mousePosition = new Vector3(r.x + 1, Screen.height - r.y - 1, 0);
         Input.Press("mouse 0");
     }
 
